@@ -430,7 +430,7 @@ namespace Taltabex
 					}
 					else
 					{
-						this._id = this._dal.GetLastMessageId();
+						this._id = this._dal.GetLastMessageId(this._config.Ente, this._config.Evento);
 						this._msg = this._dal.GetMessage(this._id);
 					}
 				}
@@ -456,10 +456,10 @@ namespace Taltabex
 						{
 							// The message after the deleted id is preferred, then the one before
 							// it; if both return 0, a blank message is shown.
-							this._id = this._dal.GetNextMessageId(this._msg.Id);
+							this._id = this._dal.GetNextMessageId(this._msg.Id, this._config.Ente, this._config.Evento);
 							if (this._id == 0)
 							{
-								this._id = this._dal.GetPreviousMessageId(this._msg.Id);
+								this._id = this._dal.GetPreviousMessageId(this._msg.Id, this._config.Ente, this._config.Evento);
 							}
 							if (this._id == 0)
 							{
