@@ -23,6 +23,10 @@ namespace Microsoft.Reporting.WinForms
 		// Pixels of the rendered page per inch
 		private const float DPI = 100f;
 
+		// Taltabex names an external image as this prefix followed by the file's path, unescaped
+		// (Mono's Uri reads file:////tmp/... as a file on the host "tmp")
+		private const string FILE_ADDRESS = "file:///";
+
 		private string _reportEmbeddedResource;
 		private XElement _definition;
 		private Dictionary<string, string> _parameters = new Dictionary<string, string>();
@@ -106,10 +110,10 @@ namespace Microsoft.Reporting.WinForms
 					{
 						graphics.DrawString(value, font, Brushes.Black, area);
 					}
-					else if (item.Name.LocalName == "Image" && this.EnableExternalImages && File.Exists(new Uri(value).LocalPath))
+					else if (item.Name.LocalName == "Image" && this.EnableExternalImages && File.Exists(value.Substring(FILE_ADDRESS.Length)))
 					{
 						// As the real one, an image that cannot be found is left out
-						using (Image image = Image.FromFile(new Uri(value).LocalPath))
+						using (Image image = Image.FromFile(value.Substring(FILE_ADDRESS.Length)))
 						{
 							graphics.DrawImage(image, area);
 						}

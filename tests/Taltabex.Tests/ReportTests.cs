@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -54,7 +55,20 @@ namespace Taltabex.Tests
 			this.SaveModes(false, false);
 			Assert.Equal(0, this.Preview());
 			this.SaveModes(true, false);
-			Assert.True(this.Preview() > 0);
+			int labels = this.Preview();
+			Assert.True(labels > 0);
+
+			// The right logo shows only with Usa loghi esterni
+			string logo = Path.Combine(this.Folder, "logo.png");
+			using (Bitmap image = new Bitmap(40, 40))
+			{
+				Graphics.FromImage(image).Clear(Color.Black);
+				image.Save(logo, ImageFormat.Png);
+			}
+			this.Field<TextBox>("txtFilenameLogoDx").Text = logo;
+			this.Field<CheckBox>("chkUsaLoghiEsterni").Checked = true;
+			this.SaveModes(true, false);
+			Assert.True(this.Preview() > labels);
 		}
 
 		[Fact]
