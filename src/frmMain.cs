@@ -900,8 +900,12 @@ namespace Taltabex
 				if (this.ValidPassword() == true)
 				{
 					string errMsg = "";
-					// A backup copy is taken before compaction.
-					this._dal.BackupDatabase(ref errMsg);
+					// A backup copy is taken before compaction; without it nothing is compacted.
+					if (this._dal.BackupDatabase(ref errMsg) == false)
+					{
+						MessageBox.Show(errMsg, "Compattazione database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
+					}
 					this._dal.ShrinkDatabase();
 					MessageBox.Show("Compattazione eseguita.", "Compattazione database");
 				}
