@@ -980,6 +980,7 @@ namespace Taltabex
 			// Convert.ToInt32 throws OverflowException if the resource is longer than
 			// Int32.MaxValue bytes.
 			stream.Read(dllImage, 0, Convert.ToInt32(stream.Length));
+			stream.Close();
 			
 			//
 			// Percorso in cui scrivere il file dll
@@ -989,9 +990,10 @@ namespace Taltabex
 			//
 			// Metti in un file l'immagine dll
 			//
-			FileStream fs = new FileStream(assemblyFile, FileMode.Create);
-			fs.Write(dllImage, 0, dllImage.Length);
-			fs.Close();
+			using (FileStream fs = new FileStream(assemblyFile, FileMode.Create))
+			{
+				fs.Write(dllImage, 0, dllImage.Length);
+			}
 
 			//
 			// Carica le dll esterna
