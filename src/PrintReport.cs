@@ -20,6 +20,7 @@ namespace Taltabex
 			{
 				document.PrintPage += new PrintPageEventHandler(this.document_PrintPage);
 				document.Print();
+				this._pagina.Dispose();
 			}
 		}
 

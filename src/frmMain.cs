@@ -557,6 +557,7 @@ namespace Taltabex
 
 			PrintReport pr = new PrintReport();
 			pr.Print(rv.LocalReport);
+			rv.Dispose();
 		}
 
 		/// <summary>
