@@ -567,10 +567,9 @@ namespace Taltabex
 		{
 			if (MessageBox.Show("Premere OK per esportare il messaggio corrente", "Esporta messaggio", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 			{
-				string fileName = this._config.PercorsoExportXML;
 				// The file name has a precision of one second, so two exports within the same
 				// second map to the same file name.
-				fileName = Path.Combine(fileName, System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
+				string fileName = Path.Combine(this._config.PercorsoExportXML, System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
 
 				Messaggio msg = this.msgMain.Messaggio;
 				msg.Id = this._msg.Id;
@@ -592,10 +591,8 @@ namespace Taltabex
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
 				// Importa messaggio da file
-				string fileName = ofd.FileName;
-				
 				this._msg = new Messaggio();
-				this._msg.LoadFromXML(fileName);
+				this._msg.LoadFromXML(ofd.FileName);
 				// An imported message is always inserted as a new record for the current station.
 				// Its transmission protocol is cleared and its reception protocol is taken from
 				// the data layer.
@@ -919,15 +916,13 @@ namespace Taltabex
 			dlg.Title = "Specificare il percorso e il nome del file da creare";
 			dlg.Filter = "Database SQLite|*.s3db";
 			dlg.FileName = DB_FILENAME;
-			DialogResult dlgResult = dlg.ShowDialog();
-			if (dlgResult == DialogResult.Cancel)
+			if (dlg.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
 			}
 
 			string errMsg = "";
-			bool result = this._dal.BackupDatabase(dlg.FileName, ref errMsg);
-			if (result == true)
+			if (this._dal.BackupDatabase(dlg.FileName, ref errMsg) == true)
 			{
 				MessageBox.Show("Copia di backup del database creata.", "Backup database");
 			}
@@ -950,8 +945,7 @@ namespace Taltabex
 			//
 			// Nome assembly della richiesta
 			//
-			string dllName = args.Name;
-			string assemblyName = dllName.Split(new char[] { ',' })[0].Trim();
+			string assemblyName = args.Name.Split(new char[] { ',' })[0].Trim();
 
 			//
 			// Assembly in cui cercare dll risorsa
@@ -999,9 +993,7 @@ namespace Taltabex
 			//
 			// Carica le dll esterna
 			//
-			Assembly returnAsm = Assembly.LoadFile(assemblyFile);
-
-			return returnAsm;
+			return Assembly.LoadFile(assemblyFile);
 		}
 
 		#region Gestori degli eventi
